@@ -67,8 +67,7 @@ public static class ConfigurationExtensions
             }
         }
 
-        // All errors are gathered first, so one exception lists every bad property, joined with ";
-        // ".
+        // All errors are gathered first, so one exception lists every bad property, joined with "; ".
         if (errors.Any())
         {
             throw new ValidationException(
