@@ -33,9 +33,7 @@ public static class ConfigurationExtensions
         List<string> errors = new List<string>();
 
         // Only public instance properties are checked.
-        PropertyInfo[] props = options.GetType().GetProperties();
-
-        foreach (PropertyInfo prop in props)
+        foreach (PropertyInfo prop in options.GetType().GetProperties())
         {
             object? value = prop.GetValue(options);
             
